@@ -17,4 +17,13 @@ public abstract class SceneTest
 		GamePlay.loadLevel = 0;
 		GamePlay.UpdateGameStatus(GamePlay.GAME_PLAYING);
 	}
+
+	/// <summary>
+	/// Runs frames of 0.02 s for the given time.
+	/// </summary>
+	protected static void Run(float seconds)
+	{
+		for (int i = 0; i < System.Math.Round(seconds / 0.02f); i++)
+			Host.Frame(0.02f);
+	}
 }
