@@ -498,10 +498,13 @@ namespace UnityEngine
 					Call(b, "Update");
 			foreach (Routine r in routines.ToArray())
 			{
-				if (r.owner.destroyed || r.at <= time)
+				if (r.owner.destroyed)
 					routines.Remove(r);
-				if (!r.owner.destroyed && r.at <= time)
+				else if (r.at <= time)
+				{
+					routines.Remove(r);
 					Resume(r.owner, r.body);
+				}
 			}
 			keys.Clear();
 		}
