@@ -35,10 +35,10 @@ public class EndPanel : MonoBehaviour
 			}	
 		}
 		
-		int c = 1;
+		int c = mapOpen.Length;
 		int numSol = UserInfo.Instance.GetMapSolved();
 		// c becomes the first index whose threshold is not yet reached; if every threshold is met,
-		// c stays 1.
+		// c is mapOpen.Length, so the last map opens.
 		for(int i=1;i<mapOpen.Length;i++)
 		{
 			if(numSol < mapOpen[i])

@@ -92,10 +92,10 @@ public class LevelSelect : Singleton<LevelSelect> {
     public void LoadMaps()
     {
         Map map = GamePlay.mapSelected;
-        // Height is three buttons per row at 200 units each, using integer division: 7 levels give
-        // 2 rows (400), so a partial last row adds no height.
-        content.sizeDelta = new Vector2(606, (map.lstLevel.Count / 3) * 200);
-        Debug.Log((map.lstLevel.Count / 3) * 200);
+        // Height is three buttons per row at 200 units each, a partial last row counting as a row:
+        // 7 levels give 3 rows (600).
+        content.sizeDelta = new Vector2(606, ((map.lstLevel.Count + 2) / 3) * 200);
+        Debug.Log(((map.lstLevel.Count + 2) / 3) * 200);
 
 
 

@@ -78,6 +78,7 @@ public class TempleTests : SceneTest
 		Assert.Equal(new[] { false, false, false, true }, buttons.Select(b => b.isLocked));
 		Assert.True(buttons[3].img_locked.activeSelf);
 		Assert.Equal("2 puzzles left unsolved!", select.lb_numPuzzle.text);
+		Assert.Equal(400f, select.content.sizeDelta.y);
 		Assert.Equal("Flora", select.lb_godName.text);
 		Assert.Equal("God1", Object.FindObjectsOfType<Transform>().Single(t => t.parent == select.godPanel).name);
 		Assert.Equal(0.54901963f, select.bg.color.g);
@@ -199,5 +200,10 @@ public class TempleTests : SceneTest
 		PlayerPrefs.SetInt("CurentMapId", 1);
 		Scenes.WinPanel().Continue();
 		Assert.Equal("LevelSelect", Application.loadedLevelName);
+
+		PlayerPrefs.SetInt("MapSolved", 174);
+		Scenes.WinPanel().Continue();
+		Assert.Equal("StoryScene", Application.loadedLevelName);
+		Assert.Equal(9, GamePlay.nextId);
 	}
 }
