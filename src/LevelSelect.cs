@@ -106,7 +106,7 @@ public class LevelSelect : Singleton<LevelSelect> {
 
         for (int i = 0; i < map.lstLevel.Count; i++)
         {
-            GameObject go = (GameObject)Instantiate(tempBtn) as GameObject;
+            GameObject go = (GameObject)Instantiate(tempBtn);
             go.transform.SetParent(content);
             go.transform.localScale = Vector3.one;
             go.SetActive(true);
