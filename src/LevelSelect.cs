@@ -102,7 +102,7 @@ public class LevelSelect : Singleton<LevelSelect> {
 
         int numLevelSolved = 0;
         int numLevelNotSolved = 0;
-        int numTrashy = 0;
+        int sumMedal = 0;
 
         for (int i = 0; i < map.lstLevel.Count; i++)
         {
@@ -119,12 +119,12 @@ public class LevelSelect : Singleton<LevelSelect> {
             // is added per level in order.
             lstLevel[i].LoadLevelInfo(i + 1, map.lstLevel[i], false, level.medal);
 
-            // A medal of 0 or more counts as solved and adds to numTrashy; a negative medal counts
+            // A medal of 0 or more counts as solved and adds to sumMedal; a negative medal counts
             // as unsolved.
             if (level.medal >= 0)
             {
                 numLevelSolved += 1;
-                numTrashy += level.medal;
+                sumMedal += level.medal;
             }
             else
             {
@@ -140,7 +140,7 @@ public class LevelSelect : Singleton<LevelSelect> {
         if (numLevelNotSolved == 0)
         {
             if(UserInfo.Instance.GetMapComplete(GamePlay.mapId) != 2 &&
-                numTrashy == 0)
+                sumMedal == 0)
             {
                 UserInfo.Instance.SetMapComplete(GamePlay.mapId , 2);
             }
