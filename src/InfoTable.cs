@@ -124,7 +124,7 @@ public class InfoTable : MonoBehaviour
 	public void ShowStar(int numStar)
 	{
 		int numx = numStar /2 ;
-		bool isHalf = numStar %2==0?false:true;
+		bool isHalf = numStar %2 != 0;
 		for(int i=0;i<numx;i++)
 		{
 			lstStar[i].SetStar(1);
