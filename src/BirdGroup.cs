@@ -72,8 +72,7 @@ public class BirdGroup : MonoBehaviour
             y += 5;
         else if (V.y < 0)
             y -= 5;
-        Vector2 v2 = new Vector2(x, y);
-        if (v2.x < maxx && v2.x > minx && v2.y < maxy && v2.y > miny)
+        if (x < maxx && x > minx && y < maxy && y > miny)
             return false;
 
         return true;
