@@ -1,10 +1,10 @@
 using UnityEngine;
 
+/// <summary>
+/// Moves the bolt 0.2 units per frame along its local axes until it leaves at local x 1000.
+/// </summary>
 public class JupiterLighting : MonoBehaviour {
 
-	/// <summary>
-	/// Moves the bolt 0.2 units per frame along its local axes until it leaves at local x 1000.
-	/// </summary>
 	bool up= false;
 	bool fly = false;
 	Vector3 down  =  new Vector3(0.2f,-0.2f,0);
