@@ -79,7 +79,7 @@ public class DataLoader  {
 	/// </summary>
 	public static string GetId(string levelName)
 	{
-		Level  ld = new Level();
+		string id = null;
 		string pmap = "levelsData/"+levelName;
 		TextAsset mapText= (TextAsset)Resources.Load(pmap);
 		string strMap = mapText.text;
@@ -89,10 +89,9 @@ public class DataLoader  {
 		{
 			if(LINES[i].Contains("#uuid#"))
 			{
-				string id =LINES[i].Substring(LINES[i].LastIndexOf("#")+1);
-				ld.id = id;
+				id =LINES[i].Substring(LINES[i].LastIndexOf("#")+1);
 			}
 		}
-		return ld.id;
+		return id;
 	}
 }
