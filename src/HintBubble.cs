@@ -17,7 +17,6 @@ public class HintBubble : MonoBehaviour
 	{
 		this.gameObject.SetActive(true);
 		lb_hint.text = hint;
-		this.gameObject.SetActive(true);
 		transform.position = pos;
 		StartCoroutine(HideHint());
 		
