@@ -25,10 +25,10 @@ public class Dialog : MonoBehaviour
 	}
 	public void LoadDialogs()
 	{
-		string pmap = "story/god"+GamePlay.mapId;
-		TextAsset mapText= (TextAsset)Resources.Load(pmap);
-		string strMap = mapText.text;
-		details = strMap.Split('\n');
+		string pstory = "story/god"+GamePlay.mapId;
+		TextAsset storyText= (TextAsset)Resources.Load(pstory);
+		string strStory = storyText.text;
+		details = strStory.Split('\n');
 		
 	}
 	public void ShowDialog(bool first)
